@@ -1,0 +1,185 @@
+namespace Images2PDF
+{
+	partial class ImportSettingsControl
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.gbCutLines = new System.Windows.Forms.GroupBox();
+			this.rbCutLinesLong = new System.Windows.Forms.RadioButton();
+			this.rbCutLinesSmall = new System.Windows.Forms.RadioButton();
+			this.rbCutLinesNo = new System.Windows.Forms.RadioButton();
+			this.gbPaperOrientation = new System.Windows.Forms.GroupBox();
+			this.rbOrientationLandscape = new System.Windows.Forms.RadioButton();
+			this.rbOrientationPortrait = new System.Windows.Forms.RadioButton();
+			this.gbPaperSize = new System.Windows.Forms.GroupBox();
+			this.cbPaperSize = new System.Windows.Forms.ComboBox();
+			this.borderControl = new BorderControl();
+			this.gbCutLines.SuspendLayout();
+			this.gbPaperOrientation.SuspendLayout();
+			this.gbPaperSize.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// gbCutLines
+			// 
+			this.gbCutLines.Controls.Add(this.rbCutLinesLong);
+			this.gbCutLines.Controls.Add(this.rbCutLinesSmall);
+			this.gbCutLines.Controls.Add(this.rbCutLinesNo);
+			this.gbCutLines.Enabled = false;
+			this.gbCutLines.Location = new System.Drawing.Point(3, 173);
+			this.gbCutLines.Name = "gbCutLines";
+			this.gbCutLines.Size = new System.Drawing.Size(139, 99);
+			this.gbCutLines.TabIndex = 14;
+			this.gbCutLines.TabStop = false;
+			this.gbCutLines.Text = "Cut lines";
+			// 
+			// rbCutLinesLong
+			// 
+			this.rbCutLinesLong.AutoSize = true;
+			this.rbCutLinesLong.Enabled = false;
+			this.rbCutLinesLong.Location = new System.Drawing.Point(18, 71);
+			this.rbCutLinesLong.Name = "rbCutLinesLong";
+			this.rbCutLinesLong.Size = new System.Drawing.Size(91, 17);
+			this.rbCutLinesLong.TabIndex = 5;
+			this.rbCutLinesLong.Text = "Long cut lines";
+			this.rbCutLinesLong.UseVisualStyleBackColor = true;
+			// 
+			// rbCutLinesSmall
+			// 
+			this.rbCutLinesSmall.AutoSize = true;
+			this.rbCutLinesSmall.Enabled = false;
+			this.rbCutLinesSmall.Location = new System.Drawing.Point(18, 48);
+			this.rbCutLinesSmall.Name = "rbCutLinesSmall";
+			this.rbCutLinesSmall.Size = new System.Drawing.Size(92, 17);
+			this.rbCutLinesSmall.TabIndex = 4;
+			this.rbCutLinesSmall.Text = "Small cut lines";
+			this.rbCutLinesSmall.UseVisualStyleBackColor = true;
+			this.rbCutLinesSmall.CheckedChanged += new System.EventHandler(this.rbCutLinesSmall_CheckedChanged);
+			// 
+			// rbCutLinesNo
+			// 
+			this.rbCutLinesNo.AutoSize = true;
+			this.rbCutLinesNo.Checked = true;
+			this.rbCutLinesNo.Enabled = false;
+			this.rbCutLinesNo.Location = new System.Drawing.Point(18, 25);
+			this.rbCutLinesNo.Name = "rbCutLinesNo";
+			this.rbCutLinesNo.Size = new System.Drawing.Size(81, 17);
+			this.rbCutLinesNo.TabIndex = 3;
+			this.rbCutLinesNo.TabStop = true;
+			this.rbCutLinesNo.Text = "No cut lines";
+			this.rbCutLinesNo.UseVisualStyleBackColor = true;
+			this.rbCutLinesNo.CheckedChanged += new System.EventHandler(this.rbCutLinesNo_CheckedChanged);
+			// 
+			// gbPaperOrientation
+			// 
+			this.gbPaperOrientation.Controls.Add(this.rbOrientationLandscape);
+			this.gbPaperOrientation.Controls.Add(this.rbOrientationPortrait);
+			this.gbPaperOrientation.Enabled = false;
+			this.gbPaperOrientation.Location = new System.Drawing.Point(3, 82);
+			this.gbPaperOrientation.Name = "gbPaperOrientation";
+			this.gbPaperOrientation.Size = new System.Drawing.Size(139, 76);
+			this.gbPaperOrientation.TabIndex = 12;
+			this.gbPaperOrientation.TabStop = false;
+			this.gbPaperOrientation.Text = "Orientation";
+			// 
+			// rbOrientationLandscape
+			// 
+			this.rbOrientationLandscape.AutoSize = true;
+			this.rbOrientationLandscape.Enabled = false;
+			this.rbOrientationLandscape.Location = new System.Drawing.Point(18, 48);
+			this.rbOrientationLandscape.Name = "rbOrientationLandscape";
+			this.rbOrientationLandscape.Size = new System.Drawing.Size(78, 17);
+			this.rbOrientationLandscape.TabIndex = 1;
+			this.rbOrientationLandscape.Text = "Landscape";
+			this.rbOrientationLandscape.UseVisualStyleBackColor = true;
+			// 
+			// rbOrientationPortrait
+			// 
+			this.rbOrientationPortrait.AutoSize = true;
+			this.rbOrientationPortrait.Checked = true;
+			this.rbOrientationPortrait.Enabled = false;
+			this.rbOrientationPortrait.Location = new System.Drawing.Point(18, 25);
+			this.rbOrientationPortrait.Name = "rbOrientationPortrait";
+			this.rbOrientationPortrait.Size = new System.Drawing.Size(58, 17);
+			this.rbOrientationPortrait.TabIndex = 0;
+			this.rbOrientationPortrait.TabStop = true;
+			this.rbOrientationPortrait.Text = "Portrait";
+			this.rbOrientationPortrait.UseVisualStyleBackColor = true;
+			this.rbOrientationPortrait.CheckedChanged += new System.EventHandler(this.rbOrientationPortrait_CheckedChanged);
+			// 
+			// gbPaperSize
+			// 
+			this.gbPaperSize.Controls.Add(this.cbPaperSize);
+			this.gbPaperSize.Location = new System.Drawing.Point(3, 4);
+			this.gbPaperSize.Name = "gbPaperSize";
+			this.gbPaperSize.Size = new System.Drawing.Size(139, 63);
+			this.gbPaperSize.TabIndex = 11;
+			this.gbPaperSize.TabStop = false;
+			this.gbPaperSize.Text = "Papersize";
+			// 
+			// cbPaperSize
+			// 
+			this.cbPaperSize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cbPaperSize.FormattingEnabled = true;
+			this.cbPaperSize.Items.AddRange(new object[] {
+			"Original size",
+			"A1",
+			"A2",
+			"A3",
+			"A4",
+			"A5",
+			"A6",
+			"Letter"});
+			this.cbPaperSize.Location = new System.Drawing.Point(6, 25);
+			this.cbPaperSize.Name = "cbPaperSize";
+			this.cbPaperSize.Size = new System.Drawing.Size(121, 21);
+			this.cbPaperSize.TabIndex = 0;
+			this.cbPaperSize.SelectedIndexChanged += new System.EventHandler(this.cbPaperSize_SelectedIndexChanged);
+			// 
+			// borderControl
+			// 
+			this.borderControl.Location = new System.Drawing.Point(148, 3);
+			this.borderControl.Name = "borderControl";
+			this.borderControl.Size = new System.Drawing.Size(319, 316);
+			this.borderControl.TabIndex = 15;
+			// 
+			// ImportSettingsControl
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Controls.Add(this.borderControl);
+			this.Controls.Add(this.gbCutLines);
+			this.Controls.Add(this.gbPaperOrientation);
+			this.Controls.Add(this.gbPaperSize);
+			this.Name = "ImportSettingsControl";
+			this.Size = new System.Drawing.Size(418, 278);
+			this.gbCutLines.ResumeLayout(false);
+			this.gbCutLines.PerformLayout();
+			this.gbPaperOrientation.ResumeLayout(false);
+			this.gbPaperOrientation.PerformLayout();
+			this.gbPaperSize.ResumeLayout(false);
+			this.ResumeLayout(false);
+		}
+
+		private System.Windows.Forms.GroupBox gbCutLines;
+		private System.Windows.Forms.RadioButton rbCutLinesLong;
+		private System.Windows.Forms.RadioButton rbCutLinesSmall;
+		private System.Windows.Forms.RadioButton rbCutLinesNo;
+		private System.Windows.Forms.GroupBox gbPaperOrientation;
+		private System.Windows.Forms.RadioButton rbOrientationLandscape;
+		private System.Windows.Forms.RadioButton rbOrientationPortrait;
+		private System.Windows.Forms.GroupBox gbPaperSize;
+		private System.Windows.Forms.ComboBox cbPaperSize;
+		private BorderControl borderControl;
+	}
+}
