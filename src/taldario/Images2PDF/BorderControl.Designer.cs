@@ -212,6 +212,7 @@ namespace taldario.Images2PDF
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.gbBorders);
+            this.AutoSize = true;
             this.Name = "BorderControl";
             this.Size = new System.Drawing.Size(266, 273);
             this.gbBorders.ResumeLayout(false);

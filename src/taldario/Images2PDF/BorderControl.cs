@@ -23,7 +23,7 @@ namespace taldario.Images2PDF
         /// <summary>
         /// Tag must hold a PaperOrientation, because pic_Click casts it.
         /// </summary>
-        public Image previewImage;
+        public System.Drawing.Image previewImage;
         public bool originalImage;
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace taldario.Images2PDF
                     e.Graphics.DrawRectangle(pen, rect);
                 }
 
-            if (images2PDFSettingsData.ImportSettings.ImageSettings.cutLines != CutLines.Off)
+            if (images2PDFSettingsData.ImportSettings.ImageSettings.cutLines != CutLines.No)
             {
                 const int length = 15;
                 // Cut-mark length 15 and gap 2 are paper units, scaled like the margins. Example:

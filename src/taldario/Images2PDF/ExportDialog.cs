@@ -42,11 +42,12 @@ namespace taldario.Images2PDF
 
         private void ExportDialog_FormClosing(object sender, FormClosingEventArgs e)
        {
-            // A close while the worker runs is refused and turned into a cancellation request.
-            // RunWorkerCompleted then calls Close again, when IsBusy is already false, so that
-            // close goes through.
+            // A close while the worker runs is refused and turned into a cancellation request,
+            // for the saving step too. RunWorkerCompleted then calls Close again, when IsBusy is
+            // already false, so that close goes through.
             if (bgwCreatePDF.IsBusy)
             {
+                document.stopSaving = true;
                 bgwCreatePDF.CancelAsync();
                 e.Cancel = true;
             }
@@ -328,7 +329,8 @@ namespace taldario.Images2PDF
                     else
                     {
                         // No margin unless the image uses borders. AdjustObjectBox gets the image
-                        // size, the paper size and these borders and returns the box to draw into.
+                        // size, the paper size and these borders and returns the box to draw into,
+                        // measured from the top; the PDF measures from the bottom.
                         Borders b = new Borders(0, 0, 0, 0);
                         if (images[i].useBorders)
                             b = images[i].borders;
@@ -340,7 +342,7 @@ namespace taldario.Images2PDF
                         else
                             DrawingTools.AdjustObjectBox(imgHeightMM, imgWidthMM, Paper.Width(images[i].paperSize, images[i].paperOrientation), Paper.Height(images[i].paperSize, images[i].paperOrientation), out x, out y, out w, out h, b);
 
-                        document.AddImageToPage(imagePDFID, pagePDFID, x, y, w, h, images[i].cutLines, images[i].rotation);
+                        document.AddImageToPage(imagePDFID, pagePDFID, x, Paper.Height(images[i].paperSize, images[i].paperOrientation) - y - h, w, h, images[i].cutLines, images[i].rotation);
                     }
 
 

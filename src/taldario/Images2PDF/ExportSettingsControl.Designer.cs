@@ -326,6 +326,7 @@ namespace taldario.Images2PDF
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.tbcExport);
+            this.AutoSize = true;
             this.Name = "ExportSettingsControl";
             this.Size = new System.Drawing.Size(543, 295);
             this.tbcExport.ResumeLayout(false);

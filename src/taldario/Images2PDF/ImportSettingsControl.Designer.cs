@@ -197,6 +197,7 @@ namespace taldario.Images2PDF
             this.Controls.Add(this.gbCutLines);
             this.Controls.Add(this.gbPaperOrientation);
             this.Controls.Add(this.gbPaperSize);
+            this.AutoSize = true;
             this.Name = "ImportSettingsControl";
             this.Size = new System.Drawing.Size(418, 331);
             this.gbCutLines.ResumeLayout(false);

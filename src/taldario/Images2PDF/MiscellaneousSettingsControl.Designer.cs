@@ -68,7 +68,7 @@ namespace taldario.Images2PDF
             this.chkDontShowResultMessage.Name = "chkDontShowResultMessage";
             this.chkDontShowResultMessage.Size = new System.Drawing.Size(115, 17);
             this.chkDontShowResultMessage.TabIndex = 2;
-            this.chkDontShowResultMessage.Text = "Show result dialog.";
+            this.chkDontShowResultMessage.Text = "Don't show result dialog.";
             this.chkDontShowResultMessage.UseVisualStyleBackColor = true;
             // 
             // MiscellaneousSettingsControl
@@ -79,6 +79,7 @@ namespace taldario.Images2PDF
             this.Controls.Add(this.lblLanguage);
             this.Controls.Add(this.cmbLanguage);
             this.Controls.Add(this.chkStartPDFReader);
+            this.AutoSize = true;
             this.Name = "MiscellaneousSettingsControl";
             this.Size = new System.Drawing.Size(537, 290);
             this.gbMessages.ResumeLayout(false);

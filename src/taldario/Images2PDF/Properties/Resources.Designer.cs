@@ -1,4 +1,4 @@
-namespace Images2PDF.Properties {
+namespace taldario.Images2PDF.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Images2PDF
+namespace taldario.Images2PDF
 {
     /// <summary>
     /// One picture or one frame of a multi-frame file, with its own page settings. Every picture
@@ -20,5 +20,7 @@ namespace Images2PDF
         public bool isChecked = true;
         public bool useBorders;
         public Borders borders = new Borders(30, 30, 30, 30);
+        public Color backgroundColor = Color.White;
+        public int rotation;
     }
 }

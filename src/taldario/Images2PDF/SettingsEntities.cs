@@ -1,7 +1,8 @@
 using System;
+using System.Drawing;
 using taldario.DataStorage;
 
-namespace Images2PDF
+namespace taldario.Images2PDF
 {
     // ImageSettings
     public class ImageSettings
@@ -11,8 +12,10 @@ namespace Images2PDF
         public PaperOrientation paperOrientation;
         public PaperSize paperSize;
         public bool useBorders;
+        public Color backgroundColor = Color.White;
+        public int rotation;
 
-        public Borders borders = new Borders();
+        public Borders Borders = new Borders();
 
         public ImageSettings()
         {
@@ -21,11 +24,13 @@ namespace Images2PDF
 
         /// <summary>
         /// Copies every setting field. A new field must be added here and in Clone, or copies will
-        /// silently lose it.
+        /// silently lose it. The copy gets borders of its own.
         /// </summary>
         public ImageSettings(ImageSettings imageSettings)
         {
-            this.borders = imageSettings.borders;
+            this.Borders = new Borders(imageSettings.Borders.left, imageSettings.Borders.top, imageSettings.Borders.right, imageSettings.Borders.bottom);
+            this.backgroundColor = imageSettings.backgroundColor;
+            this.rotation = imageSettings.rotation;
             this.cutLines = imageSettings.cutLines;
             this.isChecked = imageSettings.isChecked;
             this.paperOrientation = imageSettings.paperOrientation;
@@ -37,9 +42,9 @@ namespace Images2PDF
         {
             ImageSettings clone = new ImageSettings();
 
-            // If Borders is a reference type, the clone shares the same Borders object with the
-            // source.
-            clone.borders = this.borders;
+            clone.Borders = new Borders(this.Borders.left, this.Borders.top, this.Borders.right, this.Borders.bottom);
+            clone.backgroundColor = this.backgroundColor;
+            clone.rotation = this.rotation;
             clone.cutLines = this.cutLines;
             clone.isChecked = this.isChecked;
             clone.paperOrientation = this.paperOrientation;
@@ -55,7 +60,7 @@ namespace Images2PDF
         /// </summary>
         public void readValues(Data data)
         {
-            borders.readValues(data);
+            Borders.readValues(data);
 
             // Enum.Parse matches the member names written by ToString in storeValues. Renaming an
             // enum member makes old saved values fall back to the default.
@@ -75,6 +80,12 @@ namespace Images2PDF
 
             try { useBorders = Boolean.Parse(data.getValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\useBorders")); }
             catch { useBorders = false; }
+
+            try { backgroundColor = Color.FromArgb(Int32.Parse(data.getValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\backgroundColor"))); }
+            catch { backgroundColor = Color.White; }
+
+            try { rotation = Int32.Parse(data.getValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\rotation")); }
+            catch { rotation = 0; }
         }
 
         /// <summary>
@@ -82,13 +93,15 @@ namespace Images2PDF
         /// </summary>
         public void storeValues(Data data)
         {
-            borders.storeValues(data);
+            Borders.storeValues(data);
 
             data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\cutLines", cutLines.ToString());
             data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\isChecked", isChecked.ToString());
             data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\paperOrientation", paperOrientation.ToString());
             data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\paperSize", paperSize.ToString());
             data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\useBorders", useBorders.ToString());
+            data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\backgroundColor", backgroundColor.ToArgb().ToString());
+            data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\ImageSettings\rotation", rotation.ToString());
         }
     }
 
@@ -96,6 +109,8 @@ namespace Images2PDF
     public class Miscellaneous
     {
         public bool startPDFReaderAfterExport = true;
+        public string language = "English";
+        public Messages Messages = new Messages();
 
         public Miscellaneous()
         {
@@ -105,6 +120,8 @@ namespace Images2PDF
         public Miscellaneous(Miscellaneous miscellaneous)
         {
             this.startPDFReaderAfterExport = miscellaneous.startPDFReaderAfterExport;
+            this.language = miscellaneous.language;
+            this.Messages.dontShowResultMessage = miscellaneous.Messages.dontShowResultMessage;
         }
 
         public Miscellaneous Clone()
@@ -112,6 +129,8 @@ namespace Images2PDF
             Miscellaneous clone = new Miscellaneous();
 
             clone.startPDFReaderAfterExport = this.startPDFReaderAfterExport;
+            clone.language = this.language;
+            clone.Messages.dontShowResultMessage = this.Messages.dontShowResultMessage;
 
             return clone;
         }
@@ -124,11 +143,18 @@ namespace Images2PDF
         {
             try { startPDFReaderAfterExport = Boolean.Parse(data.getValue(@"Images2PDFSettings\Images2PDFSettingsData\Miscellaneous\startPDFReaderAfterExport")); }
             catch { startPDFReaderAfterExport = true; }
+
+            language = data.getValue(@"Images2PDFSettings\Images2PDFSettingsData\Miscellaneous\language") ?? "English";
+
+            try { Messages.dontShowResultMessage = Boolean.Parse(data.getValue(@"Images2PDFSettings\Images2PDFSettingsData\Miscellaneous\Messages\dontShowResultMessage")); }
+            catch { Messages.dontShowResultMessage = false; }
         }
 
         public void storeValues(Data data)
         {
             data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\Miscellaneous\startPDFReaderAfterExport", startPDFReaderAfterExport.ToString());
+            data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\Miscellaneous\language", language);
+            data.setValue(@"Images2PDFSettings\Images2PDFSettingsData\Miscellaneous\Messages\dontShowResultMessage", Messages.dontShowResultMessage.ToString());
         }
     }
 }

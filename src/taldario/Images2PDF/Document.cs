@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 
-namespace Images2PDF
+namespace taldario.Images2PDF
 {
    public class Document
    {
       //Events-------------------------------------------------------------------
-      public event PdfEventHandler pdfEventHandler;
+      public event PdfEventHandler progressEventHandler;
       
       //Public attributes--------------------------------------------------------
       public string Title = "";
@@ -22,6 +22,12 @@ namespace Images2PDF
       public double defaultPageHeightInMillimeters = 297;
       public bool stopSaving;
       public bool isSaved;
+      public PageLayout pageLayout;
+      public PageMode pageMode;
+      /// <summary>
+      /// Image objects added while this is set are Flate-compressed on top of their DCT data.
+      /// </summary>
+      public bool useAdditionalFlateEncoding;
 
       //Protected attributes-----------------------------------------------------
       protected internal Catalog catalogObject = new Catalog();
@@ -43,13 +49,45 @@ namespace Images2PDF
          NoEncoding,
          ASCIIHexEncoding,
          DCTEncoding,
-         RunLengthEncoding
+         RunLengthEncoding,
+         FlateEncoding
       };
 
-      public delegate void PdfEventHandler(object sender, PdfEventArgs e);
+      public delegate void PdfEventHandler(object sender, taldario.Tools.ProgressEventArgs e);
       #endregion
 
       #region public classes---------------------------------------------------
+      /// <summary>
+      /// The progress texts of Save and the names the objects give in ToString. Write takes the
+      /// object's name and its ID as {0} and {1}.
+      /// </summary>
+      public static class Messages
+      {
+         public static string Cancelled = "Canceled";
+         public static string CatalogObject = "Catalog object";
+         public static string ContentStreamObject = "Content stream object";
+         public static string DictionaryObject = "Dictionary object";
+         public static string EOF = "EOF";
+         public static string FileObject = "File object";
+         public static string ImageObject = "Image object";
+         public static string InfoObject = "Info object";
+         public static string Initialization = "Initialization";
+         public static string PageContentLink = "PageContentLink";
+         public static string PageImageLink = "PageImageLink";
+         public static string PageObject = "Page object";
+         public static string PagesObject = "Pages object";
+         public static string Ready = "Ready";
+         public static string StartXref = "StartXref";
+         public static string Trailer = "Trailer";
+         public static string Write = "Save: Write {0} (ID: {1})";
+         public static string WriteEOF = "EOF";
+         public static string WriteHeader = "Write header";
+         public static string WriteStartXref = "startxref";
+         public static string WriteTrailer = "Write trailer";
+         public static string WriteXrefTable = "Write Xref table";
+         public static string XrefTable = "Xref table";
+      }
+
       public class StreamEncodingMethod
       { 
          protected internal StreamEncoding streamEncoding;
@@ -72,6 +110,10 @@ namespace Images2PDF
                if (streamEncoding == StreamEncoding.RunLengthEncoding)
                {
                   return "/RunLengthDecode";
+               }
+               if (streamEncoding == StreamEncoding.FlateEncoding)
+               {
+                  return "/FlateDecode";
                }
                return "";
             }
@@ -111,7 +153,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "File object";
+            return Messages.FileObject;
          }
          #endregion
       }
@@ -265,6 +307,23 @@ namespace Images2PDF
                         streamLength = this.encodedStream.Length;
                      }
                   }
+                  else if (streamEncodingMethods[i].streamEncoding == StreamEncoding.FlateEncoding && streamType == StreamType.File)
+                  {
+                     string temporaryFile = Path.GetTempFileName();
+
+                     string obj;
+                     if (i == 0)
+                     {
+                        obj = sourceStream;
+                     }
+                     else
+                     {
+                        obj = encodedStream;
+                     }
+                     pdfEncoding.Flate flate = new pdfEncoding.Flate();
+                     streamLength = flate.Encoding(obj, temporaryFile);
+                     this.encodedStream = temporaryFile;
+                  }
                }
             }
          }
@@ -314,7 +373,7 @@ namespace Images2PDF
          {
             if (description == null)
             {
-               return "Dictionary object";
+               return Messages.DictionaryObject;
             }
             else
             {
@@ -347,6 +406,8 @@ namespace Images2PDF
       {
          #region protected internal attributes-------------------------------
          protected internal int pagesID;
+         protected internal PageLayout pageLayout;
+         protected internal PageMode pageMode;
          #endregion
 
          #region protected methods-------------------------------------------
@@ -357,6 +418,7 @@ namespace Images2PDF
             {
                str += "/Pages " + pagesID + " 0 R";
             }
+            str += "/PageLayout/" + pageLayout + "/PageMode/" + pageMode;
             content = System.Text.Encoding.Default.GetBytes(str);
          }
          #endregion
@@ -364,7 +426,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "Catalog object";
+            return Messages.CatalogObject;
          }
          #endregion
       }
@@ -414,7 +476,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "Pages object";
+            return Messages.PagesObject;
          }
          #endregion
       }
@@ -426,6 +488,7 @@ namespace Images2PDF
          double HeightInMillimeters;
          double WidthInPoints;
          double HeightInPoints;
+         System.Drawing.Color backgroundColor = System.Drawing.Color.Empty;
          #endregion
 
          #region protected internal attributes-------------------------------
@@ -442,9 +505,43 @@ namespace Images2PDF
             this.WidthInPoints = Tools.MillimetersToPoints(WidthInMillimeters);
             this.HeightInPoints = Tools.MillimetersToPoints(HeightInMillimeters);
          }
+
+         /// <summary>
+         /// The whole page is painted in the background colour before its images.
+         /// </summary>
+         public Page(double WidthInMillimeters, double HeightInMillimeters, System.Drawing.Color backgroundColor) : this(WidthInMillimeters, HeightInMillimeters)
+         {
+            this.backgroundColor = backgroundColor;
+         }
          #endregion
 
          #region private methods---------------------------------------------
+         /// <summary>
+         /// For 90 degrees the image's top edge lies along the box's right side, for 270 along
+         /// its left side. Any other rotation gives the unturned image.
+         /// </summary>
+         private string MatrixStr(int rotation, double width, double height, double xPos, double yPos)
+         {
+            double[] matrix;
+            if (rotation == 90)
+            {
+               matrix = new double[] { 0, -height, width, 0, xPos, yPos + height };
+            }
+            else if (rotation == 180)
+            {
+               matrix = new double[] { -width, 0, 0, -height, xPos + width, yPos + height };
+            }
+            else if (rotation == 270)
+            {
+               matrix = new double[] { 0, height, -width, 0, xPos + width, yPos };
+            }
+            else
+            {
+               matrix = new double[] { width, 0, 0, height, xPos, yPos };
+            }
+            return String.Join(" ", Array.ConvertAll(matrix, value => Tools.FormatNumber(value, precision)));
+         }
+
          private string LineStr(double xPosFrom, double yPosFrom, double xPosTo, double yPosTo)
          {
             return Tools.FormatNumber(xPosFrom,precision) + " " + Tools.FormatNumber(yPosFrom, precision) + " m " + Tools.FormatNumber(xPosTo,precision) + " " + Tools.FormatNumber(yPosTo,precision) + " l";
@@ -491,6 +588,11 @@ namespace Images2PDF
             double xPos = 0;
             double yPos = 0;
 
+            if (!backgroundColor.IsEmpty)
+            {
+               str += " " + Tools.FormatNumber(backgroundColor.R / 255.0, precision) + " " + Tools.FormatNumber(backgroundColor.G / 255.0, precision) + " " + Tools.FormatNumber(backgroundColor.B / 255.0, precision) + " rg 0 0 " + Tools.FormatNumber(WidthInPoints, precision) + " " + Tools.FormatNumber(HeightInPoints, precision) + " re f";
+            }
+
             foreach (PageContentLink item in pageContentLinks)
             {
                if (item is PageImageLink)
@@ -502,9 +604,10 @@ namespace Images2PDF
                   xPos = Tools.MillimetersToPoints(pageImageLink.xPos);
                   yPos = Tools.MillimetersToPoints(pageImageLink.yPos);
 
-                  // The "cm" matrix scales the unit image square to width x height points and
-                  // moves it to (xPos, yPos). q/Q keep the transform local to this image.
-                  str += " q " + Tools.FormatNumber(width,precision) + " 0 0 " + Tools.FormatNumber(height,precision) + " " + Tools.FormatNumber(xPos,precision) + " " + Tools.FormatNumber(yPos,precision) + " cm /Im" + pageImageLink.ImageID + " Do Q";
+                  // The "cm" matrix maps the unit image square onto the width x height points at
+                  // (xPos, yPos), turned clockwise by the rotation. q/Q keep the transform local
+                  // to this image.
+                  str += " q " + MatrixStr(pageImageLink.rotation, width, height, xPos, yPos) + " cm /Im" + pageImageLink.ImageID + " Do Q";
 
                   if (pageImageLink.cutLines == CutLines.Long)
                   {
@@ -526,7 +629,7 @@ namespace Images2PDF
                      cutLines = cutLines + " S";
                      str += cutLines;
                   }
-                  else if (pageImageLink.cutLines == CutLines.Small)
+                  else if (pageImageLink.cutLines == CutLines.Short)
                   {
                      // Short marks start 5 mm outside each corner and reach 20 mm out, so each
                      // mark is 15 mm long and leaves a 5 mm gap at the image.
@@ -586,7 +689,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "Page object";
+            return Messages.PageObject;
          }
          #endregion
       }
@@ -597,9 +700,10 @@ namespace Images2PDF
          /// <summary>
          /// Loads the chosen frame and turns it into a DCT stream. A JPEG that is not recompressed
          /// is embedded from the original file as is. Anything else is re-saved as JPEG to a
-         /// temporary file at the given quality.
+         /// temporary file at the given quality. The rotation is applied where the image is placed
+         /// (AddImageToPage), so pages with other rotations can share this object.
          /// </summary>
-         public Image(string fileName, int frameIndex, bool JPEGReCompression, long JPEGQualityfactor)
+         public Image(string fileName, int frameIndex, bool JPEGReCompression, long JPEGQualityfactor, int rotation)
          {
             this.sourceStream = fileName;
             this.streamType = StreamType.File;
@@ -649,6 +753,9 @@ namespace Images2PDF
                System.Drawing.Imaging.ImageCodecInfo ImageCodecInfo = Tools.GetEncoderInfo("image/jpeg");
                
                image.Save(encodedStream, ImageCodecInfo, encoderParameters);
+               // The JPEG encoder writes three colour components, whatever the source's pixel
+               // format.
+               this.pixelFormat = System.Drawing.Imaging.PixelFormat.Format24bppRgb;
 
                StreamEncodingMethod streamEncodingMethod = new StreamEncodingMethod();
                streamEncodingMethod.streamEncoding = StreamEncoding.DCTEncoding;
@@ -740,7 +847,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "Image object";
+            return Messages.ImageObject;
          }
          #endregion
       }
@@ -750,7 +857,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "PageContentLink";
+            return Messages.PageContentLink;
          }
          #endregion
       }
@@ -758,8 +865,9 @@ namespace Images2PDF
       protected class PageImageLink : PageContentLink
       {
          #region public constructors-----------------------------------------
-         public PageImageLink(int ImageID, int PageID, double xPos, double yPos, double width, double height, CutLines cutLines)
+         public PageImageLink(int ImageID, int PageID, double xPos, double yPos, double width, double height, CutLines cutLines, int rotation)
          {
+            this.rotation = rotation;
             this.ImageID = ImageID;
             this.PageID = PageID;
             this.xPos = xPos;
@@ -778,12 +886,13 @@ namespace Images2PDF
          protected internal double width;
          protected internal double height;
          protected internal CutLines cutLines;
+         protected internal int rotation;
          #endregion
 
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "PageImageLink";
+            return Messages.PageImageLink;
          }
          #endregion
       }
@@ -825,7 +934,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "Xref table";
+            return Messages.XrefTable;
          }
          #endregion
       }
@@ -919,7 +1028,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "Info object";
+            return Messages.InfoObject;
          }
          #endregion
       }
@@ -967,7 +1076,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "Trailer";
+            return Messages.Trailer;
          }
          #endregion
       }
@@ -989,7 +1098,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "StartXref";
+            return Messages.StartXref;
          }
          #endregion
       }
@@ -1006,7 +1115,7 @@ namespace Images2PDF
          #region public methods----------------------------------------------
          public override string ToString()
          {
-            return "EOF";
+            return Messages.EOF;
          }
          #endregion
       }
@@ -1047,6 +1156,13 @@ namespace Images2PDF
          dictionary.Add(dictionaryObject);
          dictionaryObject.ID = dictionary.Count;
 
+         if (useAdditionalFlateEncoding && dictionaryObject is Image)
+         {
+            StreamEncodingMethod streamEncodingMethod = new StreamEncodingMethod();
+            streamEncodingMethod.streamEncoding = StreamEncoding.FlateEncoding;
+            dictionaryObject.streamEncodingMethods.Add(streamEncodingMethod);
+         }
+
          //If dictionary object is a page object we add a content dictionary object.
          if (dictionaryObject is Page)
          {
@@ -1058,7 +1174,7 @@ namespace Images2PDF
 
             // Add content object
             DictionaryObject contentObject = new DictionaryObject();
-            contentObject.description = "Content stream object";
+            contentObject.description = Messages.ContentStreamObject;
             dictionary.Add(contentObject);
             contentObject.ID = dictionary.Count;
             page.contentObject = contentObject;
@@ -1072,13 +1188,14 @@ namespace Images2PDF
 
       /// <summary>
       /// Pages are found by ID alone. Passing an ID that belongs to a non-Page object makes the
-      /// cast throw InvalidCastException. An unknown ID adds nothing.
+      /// cast throw InvalidCastException. An unknown ID adds nothing. The image fills the box
+      /// turned clockwise by rotation degrees (0, 90, 180 or 270).
       /// </summary>
-      public void AddImageToPage(int ImageID, int PageID, double xPos, double yPos, double width, double height, CutLines cutLines)
+      public void AddImageToPage(int ImageID, int PageID, double xPos, double yPos, double width, double height, CutLines cutLines, int rotation)
       {
          Page page;
 
-         PageImageLink pageImageLink = new PageImageLink(ImageID, PageID, xPos, yPos, width, height, cutLines);
+         PageImageLink pageImageLink = new PageImageLink(ImageID, PageID, xPos, yPos, width, height, cutLines, rotation);
 
          foreach (DictionaryObject dictionaryObject in dictionary)
          {
@@ -1099,7 +1216,7 @@ namespace Images2PDF
          if(stopSaving)
          {
             stopSaving = false;
-            SendStatus(-1, 0, "Canceled");
+            SendStatus(-1, 0, Messages.Cancelled);
             return true;
          }
          
@@ -1134,13 +1251,15 @@ namespace Images2PDF
          totalSteps = totalSteps + 5;
 
          int currentStep = 0;
-         SendStatus(currentStep++, totalSteps, "Initialization");
+         SendStatus(currentStep++, totalSteps, Messages.Initialization);
 
          // FileMode.Create truncates an existing file, so a cancelled save leaves a partial file
          // behind.
          BinaryWriter binaryWriter = new BinaryWriter(File.Open(fileName, FileMode.Create));
          
          pagesObject.defaultPageWidthInMillimeters = defaultPageWidthInMillimeters;
+         catalogObject.pageLayout = pageLayout;
+         catalogObject.pageMode = pageMode;
          pagesObject.defaultPageHeightInMillimeters = defaultPageHeightInMillimeters;
 
          infoObject.Author = this.Author;
@@ -1149,7 +1268,7 @@ namespace Images2PDF
          infoObject.Subject = this.Subject;
          infoObject.Title = this.Title;
 
-         SendStatus(currentStep++, totalSteps, "Write header");
+         SendStatus(currentStep++, totalSteps, Messages.WriteHeader);
          // Header.pdfVersion is set to "3" here, so the file always starts with "%PDF-1.3". The
          // Document.pdfVersion field is not read by this method.
          Header header = new Header();
@@ -1166,7 +1285,7 @@ namespace Images2PDF
          {
             if (dictionaryObject.writeObject)
             {
-               SendStatus(currentStep++, totalSteps, "Save: Write " + dictionaryObject.ToString() + " (ID: " + dictionaryObject.ID + ")");
+               SendStatus(currentStep++, totalSteps, String.Format(Messages.Write, dictionaryObject.ToString(), dictionaryObject.ID));
                dictionaryObject.Write(binaryWriter);
                numberOfFilePointers++;
             }
@@ -1176,7 +1295,7 @@ namespace Images2PDF
             { binaryWriter.Close(); return 0; }
          }
 
-         SendStatus(currentStep++, totalSteps, "Write Xref table");
+         SendStatus(currentStep++, totalSteps, Messages.WriteXrefTable);
          Xref xref = new Xref();
          xref.dictionary = this.dictionary;
          xref.Write(binaryWriter);
@@ -1184,7 +1303,7 @@ namespace Images2PDF
          if (CheckStopSaving())
          { binaryWriter.Close(); return 0;}
 
-         SendStatus(currentStep++, totalSteps, "Write trailer");
+         SendStatus(currentStep++, totalSteps, Messages.WriteTrailer);
          Trailer trailer = new Trailer();
          trailer.dictionary = this.dictionary;
          trailer.catalogID = catalogObject.ID;
@@ -1197,7 +1316,7 @@ namespace Images2PDF
          if (CheckStopSaving())
          { binaryWriter.Close(); return 0; }
 
-         SendStatus(currentStep++, totalSteps, "startxref");
+         SendStatus(currentStep++, totalSteps, Messages.WriteStartXref);
          StartXref startxref = new StartXref();
          // Only valid after xref.Write, which is where the table's byte offset is recorded.
          startxref.xrefFilePointer = xref.filePointer;
@@ -1206,7 +1325,7 @@ namespace Images2PDF
          if (CheckStopSaving())
          { binaryWriter.Close(); return 0; }
 
-         SendStatus(currentStep++, totalSteps, "EOF");
+         SendStatus(currentStep++, totalSteps, Messages.WriteEOF);
          EOF EOF = new EOF();
          EOF.Write(binaryWriter);
 
@@ -1214,19 +1333,19 @@ namespace Images2PDF
 
          isSaved = true;
 
-         SendStatus(currentStep++, totalSteps, "Ready");
+         SendStatus(currentStep++, totalSteps, Messages.Ready);
 
          return (new FileInfo(fileName).Length);
       }
 
       void SendStatus(int currentStep, int maxSteps, string description)
       {
-         if (pdfEventHandler != null)
+         if (progressEventHandler != null)
          {
             // Each progress event is delayed by 100 ms, but only while a handler is attached. A
             // save therefore takes at least about 100 ms per step when observed.
             Thread.Sleep(100);
-            pdfEventHandler(this, new PdfEventArgs(currentStep, maxSteps, description));
+            progressEventHandler(this, new taldario.Tools.ProgressEventArgs(currentStep, maxSteps, description));
          }
       }
       #endregion

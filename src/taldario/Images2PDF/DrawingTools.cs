@@ -1,4 +1,4 @@
-namespace Images2PDF
+namespace taldario.Images2PDF
 {
     public static class DrawingTools
     {
