@@ -66,8 +66,8 @@ namespace taldario.Images2PDF
         }
 
         /// <summary>
-        /// Only image, PDF and miscellaneous settings are taken from the tabs, and other parts of
-        /// the held object stay as they were. The same object is changed and returned.
+        /// Only image, import, PDF and miscellaneous settings are taken from the tabs, and other
+        /// parts of the held object stay as they were. The same object is changed and returned.
         /// </summary>
         public Images2PDFSettingsData GetSettings()
         {
@@ -76,6 +76,7 @@ namespace taldario.Images2PDF
             Images2PDFSettingsData mSet = miscellaneousSettingsControl.GetMiscellaneousSettings();
             
             images2PDFSettingsData.ImportSettings.ImageSettings = iSet.ImportSettings.ImageSettings;
+            images2PDFSettingsData.ImportSettings.ImportCommon = iSet.ImportSettings.ImportCommon;
             images2PDFSettingsData.ExportSettings.PDFSettings = eSet.ExportSettings.PDFSettings;
             images2PDFSettingsData.Miscellaneous = mSet.Miscellaneous;
 
