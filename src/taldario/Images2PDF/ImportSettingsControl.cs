@@ -62,7 +62,7 @@ namespace taldario.Images2PDF
             ToolTip toolTip1 = new ToolTip();
             toolTip1.SetToolTip(this.btnBackgroundColor, ColorTranslator.ToHtml(images2PDFSettingsData.ImportSettings.ImageSettings.backgroundColor));
 
-            this.borderControl.SetSettingsData(images2PDFSettingsData);
+            this.borderControl.SetSettingsData(this.images2PDFSettingsData);
         }
 
         public Images2PDFSettingsData GetImportSettings()
