@@ -54,6 +54,7 @@ namespace taldario.Images2PDF
             this.SetPaperOrientation(imageSettings.paperOrientation, imageSettings.paperSize);
             this.SetCutLines(imageSettings.cutLines,imageSettings.paperSize);
             this.btnBackgroundColor.BackColor = imageSettings.backgroundColor;
+            this.borderControl.SetBackgroundColor(imageSettings.backgroundColor);
 
             this.chkImportImagesOnlyOnce.Checked = images2PDFSettingsData.ImportSettings.ImportCommon.importImagesOnlyOnce;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -209,7 +210,16 @@ namespace taldario.Images2PDF
             }
 
             if (miscellaneous.startPDFReaderAfterExport)
-                Process.Start(exportDialog.exportFilename);
+            {
+                try
+                {
+                    Process.Start(exportDialog.exportFilename);
+                }
+                catch (Win32Exception ex)
+                {
+                    MessageBox.Show(translator.GetFormattedTranslation("Messages", "Message001", ex.Message, ex.GetType().ToString(), ex.StackTrace, ex.Source), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+            }
         }
     }
 }
