@@ -310,18 +310,8 @@ namespace taldario.Images2PDF
                   else if (streamEncodingMethods[i].streamEncoding == StreamEncoding.FlateEncoding && streamType == StreamType.File)
                   {
                      string temporaryFile = Path.GetTempFileName();
-
-                     string obj;
-                     if (i == 0)
-                     {
-                        obj = sourceStream;
-                     }
-                     else
-                     {
-                        obj = encodedStream;
-                     }
                      pdfEncoding.Flate flate = new pdfEncoding.Flate();
-                     streamLength = flate.Encoding(obj, temporaryFile);
+                     streamLength = flate.Encoding(i == 0 ? sourceStream : encodedStream, temporaryFile);
                      this.encodedStream = temporaryFile;
                   }
                }
