@@ -109,6 +109,7 @@ namespace taldario.Images2PDF
         public void AddImages(string[] fileNames)
         {
             ImportSettings importSettings = images2PDFSettings.Images2PDFSettingsData.ImportSettings;
+            ImageSettings imageSettings = importSettings.ImageSettings;
             foreach (string fileName in fileNames)
             {
                 if (importSettings.ImportCommon.importImagesOnlyOnce && images.Exists(i => String.Compare(i.fileName, fileName, true) == 0))
@@ -118,7 +119,6 @@ namespace taldario.Images2PDF
                 Tools.GetImageProperties(fileName, out width, out height, out frames);
                 for (int frame = 0; frame < frames; frame++)
                 {
-                    ImageSettings imageSettings = new ImageSettings(importSettings.ImageSettings);
                     Image image = new Image();
                     image.fileName = fileName;
                     image.fileSize = new FileInfo(fileName).Length;
@@ -131,7 +131,7 @@ namespace taldario.Images2PDF
                     image.cutLines = imageSettings.cutLines;
                     image.isChecked = imageSettings.isChecked;
                     image.useBorders = imageSettings.useBorders;
-                    image.borders = imageSettings.Borders;
+                    image.borders = new Borders(imageSettings.Borders.left, imageSettings.Borders.top, imageSettings.Borders.right, imageSettings.Borders.bottom);
                     image.backgroundColor = imageSettings.backgroundColor;
                     image.rotation = imageSettings.rotation;
                     images.Add(image);
