@@ -117,11 +117,12 @@ namespace taldario.Images2PDF
 
                 int width, height, frames;
                 Tools.GetImageProperties(fileName, out width, out height, out frames);
+                long fileSize = new FileInfo(fileName).Length;
                 for (int frame = 0; frame < frames; frame++)
                 {
                     Image image = new Image();
                     image.fileName = fileName;
-                    image.fileSize = new FileInfo(fileName).Length;
+                    image.fileSize = fileSize;
                     image.frameIndex = frame;
                     image.framesCount = frames;
                     image.width = width;
