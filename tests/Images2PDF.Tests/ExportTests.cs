@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
@@ -28,6 +29,31 @@ namespace taldario.Images2PDF.Tests
             Assert.Equal(3, Regex.Matches(pdf, "/Type/Page/").Count);
             Assert.Contains("/Title<" + Tools.ConvertToBigEndianUnicodeString("Übersicht") + ">", pdf);
             Assert.EndsWith("%%EOF", pdf);
+        }
+
+        [Fact]
+        public void AfterTheExportXdgOpenIsStartedWithThePdf()
+        {
+            string folder = Helpers.NewFolder();
+            string opened = Path.Combine(folder, "opened.txt");
+            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\nprintf '%s' \"$1\" > " + opened + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(folder, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            MainForm mainForm = Helpers.NewMainForm();
+            mainForm.images2PDFSettings.Images2PDFSettingsData.Miscellaneous.startPDFReaderAfterExport = true;
+            mainForm.AddImages(new[] { Helpers.DataFile("wide.jpg") });
+            string fileName = Path.Combine(folder, "my out.pdf");
+
+            try
+            {
+                Helpers.Export(mainForm, fileName);
+                Helpers.WaitUntil(() => File.Exists(opened) && File.ReadAllText(opened) == fileName);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
         }
 
         [Fact]

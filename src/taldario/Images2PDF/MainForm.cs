@@ -214,7 +214,10 @@ namespace taldario.Images2PDF
             {
                 try
                 {
-                    Process.Start(exportDialog.exportFilename);
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                        Process.Start("xdg-open", "\"" + exportDialog.exportFilename + "\"");
+                    else
+                        Process.Start(exportDialog.exportFilename);
                 }
                 catch (Win32Exception ex)
                 {
