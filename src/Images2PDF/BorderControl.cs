@@ -154,6 +154,7 @@ namespace Images2PDF
         // Drawn after the image so the margin line stays visible on top of it.
         Rectangle borderRectangle = new Rectangle(pageBorderLeft, pageBorderTop, pic.Width - (pageBorderLeft + pageBorderRight), pic.Height - (pageBorderTop + pageBorderBottom));
         e.Graphics.DrawRectangle(pageBorder, borderRectangle);
+        pageBorder.Dispose();
       }
 
       if (images2PDFSettingsData.imageSettings.cutLines != CutLines.None)
@@ -190,6 +191,7 @@ namespace Images2PDF
           e.Graphics.DrawLine(pageBorder, new Point(_x, _y - cutLineLenghtPreview), new Point(_x, _y + _height + cutLineLenghtPreview));
           e.Graphics.DrawLine(pageBorder, new Point(_x + _width, _y - cutLineLenghtPreview), new Point(_x + _width, _y + _height + cutLineLenghtPreview));
         }
+        pageBorder.Dispose();
       }
     }
 
@@ -279,7 +281,10 @@ namespace Images2PDF
     private void txtBorderLeft_TextChanged(object sender, EventArgs e)
     {
       this.CheckTextBox(this.txtBorderLeft);
-      images2PDFSettingsData.imageSettings.borders.left = Convert.ToInt32(this.txtBorderLeft.Text);
+      // The number before a comma is read; text that is no whole number gives 0.
+      int left;
+      int.TryParse(this.txtBorderLeft.Text.Split(',')[0], out left);
+      images2PDFSettingsData.imageSettings.borders.left = left;
       int innerWidth = this.CalculateInnerWidth();
       // If the borders leave no inner width, the border just edited is clamped to leave exactly 1.
       // For example, with width 210, right 20 and left typed as 200, left becomes 189. Rewriting
@@ -307,7 +312,9 @@ namespace Images2PDF
     private void txtBorderTop_TextChanged(object sender, EventArgs e)
     {
       this.CheckTextBox(this.txtBorderTop);
-      images2PDFSettingsData.imageSettings.borders.top = Convert.ToInt32(this.txtBorderTop.Text);
+      int top;
+      int.TryParse(this.txtBorderTop.Text.Split(',')[0], out top);
+      images2PDFSettingsData.imageSettings.borders.top = top;
       int innerHeight = this.CalculateInnerHeight();
       // Same clamp as for the left border, applied to height: top becomes the paper height minus
       // (bottom + 1).
@@ -333,7 +340,9 @@ namespace Images2PDF
     private void txtBorderRight_TextChanged(object sender, EventArgs e)
     {
       this.CheckTextBox(this.txtBorderRight);
-      images2PDFSettingsData.imageSettings.borders.right = Convert.ToInt32(this.txtBorderRight.Text);
+      int right;
+      int.TryParse(this.txtBorderRight.Text.Split(',')[0], out right);
+      images2PDFSettingsData.imageSettings.borders.right = right;
       int innerWidth = this.CalculateInnerWidth();
       // Same clamp, applied to the right border, with the left border kept.
       if (innerWidth < 1)
@@ -358,7 +367,9 @@ namespace Images2PDF
     private void txtBorderBottom_TextChanged(object sender, EventArgs e)
     {
       this.CheckTextBox(this.txtBorderBottom);
-      images2PDFSettingsData.imageSettings.borders.bottom = Convert.ToInt32(this.txtBorderBottom.Text);
+      int bottom;
+      int.TryParse(this.txtBorderBottom.Text.Split(',')[0], out bottom);
+      images2PDFSettingsData.imageSettings.borders.bottom = bottom;
       int innerWidth = this.CalculateInnerHeight();
       // Same clamp, applied to the bottom border, with the top border kept.
       if (innerWidth < 1)

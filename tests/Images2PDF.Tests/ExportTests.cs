@@ -111,6 +111,7 @@ namespace taldario.Images2PDF.Tests
             string jpeg = Helpers.DataFile("wide.jpg");
             Document document = new Document();
             document.useAdditionalFlateEncoding = true;
+            document.AddPDFObject(new Document.Page(100, 100, System.Drawing.Color.Empty));
             int pageID = document.AddPDFObject(new Document.Page(100, 100, System.Drawing.Color.White));
             int imageID = document.AddPDFObject(new Document.Image(jpeg, 0, false, 75, 0));
             document.AddImageToPage(imageID, pageID, 0, 0, 20, 10, CutLines.No, 0);
@@ -131,10 +132,14 @@ namespace taldario.Images2PDF.Tests
 
             int xref = int.Parse(Regex.Match(pdf, @"startxref\r(\d+)\r").Groups[1].Value);
             Assert.StartsWith("xref", pdf.Substring(xref));
-            MatchCollection offsets = Regex.Matches(pdf.Substring(xref), @"(\d{10}) 00000 n\r\n");
-            Assert.Equal(6, offsets.Count);
-            for (int i = 0; i < offsets.Count; i++)
-                Assert.StartsWith((i + 1) + " 0 obj<<", pdf.Substring(int.Parse(offsets[i].Groups[1].Value)));
+            // The empty page's content, object 5, is not written and is listed as free.
+            MatchCollection entries = Regex.Matches(pdf.Substring(xref), @"(\d{10}) (\d{5}) ([nf])\r\n");
+            Assert.Equal(9, entries.Count);
+            Assert.Contains("/Size 9/", pdf);
+            Assert.Equal("0000000000 65535 f\r\n", entries[5].Value);
+            for (int i = 1; i < entries.Count; i++)
+                if (i != 5)
+                    Assert.StartsWith(i + " 0 obj<<", pdf.Substring(int.Parse(entries[i].Groups[1].Value)));
         }
 
         [Fact]

@@ -124,6 +124,28 @@ namespace taldario.Images2PDF.Tests
         }
 
         [Fact]
+        public void ThePreviewShowsTheSampleTurnedTheSameWayAtEveryPaint()
+        {
+            Images2PDFSettingsData images2PDFSettingsData = new Images2PDFSettingsData();
+            images2PDFSettingsData.ImportSettings.ImageSettings.paperSize = PaperSize.A4;
+            images2PDFSettingsData.ImportSettings.ImageSettings.rotation = 90;
+            BorderControl borderControl = new BorderControl();
+            borderControl.SetSettingsData(images2PDFSettingsData);
+            borderControl.SetBackgroundColor(Color.Black);
+            PictureBox previewPicture = Helpers.Field<PictureBox>(borderControl, "previewPicture");
+            Bitmap first = new Bitmap(previewPicture.Width, previewPicture.Height);
+            Bitmap second = new Bitmap(previewPicture.Width, previewPicture.Height);
+
+            previewPicture.DrawToBitmap(first, new Rectangle(Point.Empty, first.Size));
+            previewPicture.DrawToBitmap(second, new Rectangle(Point.Empty, second.Size));
+
+            int middle = first.Width / 2;
+            Assert.Equal(Color.White.ToArgb(), first.GetPixel(middle, first.Height / 2).ToArgb());
+            for (int y = 0; y < first.Height; y++)
+                Assert.Equal(first.GetPixel(middle, y), second.GetPixel(middle, y));
+        }
+
+        [Fact]
         public void ConvertReadsTheNumberBeforeTheComma()
         {
             Assert.Equal(12, Convert.ToInt32("12,5"));

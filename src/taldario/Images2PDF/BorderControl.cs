@@ -18,6 +18,7 @@ namespace taldario.Images2PDF
         private const int minHeight = 10;
 
         private Translator translator;
+        private ToolTip toolTip = new ToolTip();
 
         private Images2PDFSettingsData images2PDFSettingsData;
         /// <summary>
@@ -60,7 +61,6 @@ namespace taldario.Images2PDF
                 return;
             this.translator = translator;
             translator.Translate(this);
-            var toolTip = new ToolTip();
             toolTip.SetToolTip(previewPicture, translator.GetTranslation("taldario.Images2PDF.BorderControl.Text", "previewPicture.ToolTipText"));
 
             CalculateInnerHeight();
@@ -159,12 +159,14 @@ namespace taldario.Images2PDF
             if (images2PDFSettingsData == null || previewImage == null)
                 return;
 
+            // The sample is turned on a copy, so each paint starts from the unturned sample.
+            var image = (System.Drawing.Image) previewImage.Clone();
             if (images2PDFSettingsData.ImportSettings.ImageSettings.rotation == 90)
-                previewImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                image.RotateFlip(RotateFlipType.Rotate90FlipNone);
             else if (images2PDFSettingsData.ImportSettings.ImageSettings.rotation == 180)
-                previewImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                image.RotateFlip(RotateFlipType.Rotate180FlipNone);
             else if (images2PDFSettingsData.ImportSettings.ImageSettings.rotation == 270)
-                previewImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                image.RotateFlip(RotateFlipType.Rotate270FlipNone);
 
             var paperWidth = Paper.Width(images2PDFSettingsData.ImportSettings.ImageSettings.paperSize, images2PDFSettingsData.ImportSettings.ImageSettings.paperOrientation);
 
@@ -185,7 +187,7 @@ namespace taldario.Images2PDF
 
             // The image is fitted into the preview minus the scaled margins. The resulting x, y, w
             // and h also place the cut marks.
-            DrawingTools.AdjustObjectBox(previewImage.Width, previewImage.Height, previewPicture.Width, previewPicture.Height, out left, out top, out width, out height, new Borders(b_left, b_top, b_right, b_bottom));
+            DrawingTools.AdjustObjectBox(image.Width, image.Height, previewPicture.Width, previewPicture.Height, out left, out top, out width, out height, new Borders(b_left, b_top, b_right, b_bottom));
             var x = (int)Math.Round(left);
             var y = (int)Math.Round(top);
             var w = (int)Math.Round(width);
@@ -199,7 +201,8 @@ namespace taldario.Images2PDF
 
             Point[] destPara = { destPoint1, destPoint2, destPoint3 };
 
-            e.Graphics.DrawImage(previewImage, destPara);
+            e.Graphics.DrawImage(image, destPara);
+            image.Dispose();
 
             if (images2PDFSettingsData.ImportSettings.ImageSettings.paperSize != PaperSize.Original)
                 if (chkUseBorders.Checked)
@@ -208,6 +211,7 @@ namespace taldario.Images2PDF
                     // The gray frame shows the usable area inside the margins.
                     var rect = new Rectangle(b_left, b_top, previewPicture.Width - (b_left + b_right), previewPicture.Height - (b_top + b_bottom));
                     e.Graphics.DrawRectangle(pen, rect);
+                    pen.Dispose();
                 }
 
             if (images2PDFSettingsData.ImportSettings.ImageSettings.cutLines != CutLines.No)
@@ -247,6 +251,7 @@ namespace taldario.Images2PDF
                     e.Graphics.DrawLine(pen, new Point(x, (y - sizeScreen)), new Point(x, (y + h + sizeScreen)));
                     e.Graphics.DrawLine(pen, new Point((x + w), (y - sizeScreen)), new Point((x + w), (y + h + sizeScreen)));
                 }
+                pen.Dispose();
               }
 
 

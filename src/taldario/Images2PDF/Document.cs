@@ -778,7 +778,7 @@ namespace taldario.Images2PDF
          protected internal override void WriteStream(BinaryWriter binaryWriter)
          {
             binaryWriter.Write(System.Text.Encoding.ASCII.GetBytes("stream" + separator));
-            using (BinaryReader oBinaryStreamReader = new BinaryReader(File.Open(encodedStream, FileMode.Open)))
+            using (BinaryReader oBinaryStreamReader = new BinaryReader(File.OpenRead(encodedStream)))
             {
                oBinaryStreamReader.BaseStream.Position = 0;
                byte[] buffer;
@@ -895,9 +895,10 @@ namespace taldario.Images2PDF
 
          #region protected methods-------------------------------------------
          /// <summary>
-         /// Lists offsets only for written objects. The leading entry "0000000000 65535 f" is the
-         /// free head of the object list. Each entry is 20 bytes: 10-digit offset, space, 5-digit
-         /// generation, space, type, CR LF.
+         /// Lists every object in ID order, with its offset, or as a free entry "0000000000 65535 f"
+         /// when it was not written. The leading entry of that form is the free head of the object
+         /// list. Each entry is 20 bytes: 10-digit offset, space, 5-digit generation, space, type,
+         /// CR LF.
          /// </summary>
          protected override void BuildContent()
          {
@@ -909,12 +910,15 @@ namespace taldario.Images2PDF
                if (dictionaryObject.writeObject)
                {
                   xref = xref + dictionaryObject.filePointer.ToString("0000000000") + " 00000 n" + tableSeparator;
-                  counter++;
                }
+               else
+               {
+                  xref = xref + "0000000000 65535 f" + tableSeparator;
+               }
+               counter++;
             }
             
-            // The count is written objects plus one. Skipped objects still hold their ID numbers,
-            // so the numbering only matches when no object before a written one was skipped.
+            // The count is all objects plus one, as each object keeps its ID number.
             xref = "xref" + separator + "0 " + (counter + 1) + separator + "0000000000 65535 f" + tableSeparator + xref;
             content = System.Text.Encoding.Default.GetBytes(xref);
             
@@ -979,12 +983,8 @@ namespace taldario.Images2PDF
                timeZoneSign = "+";
             }
 
+            // GetUtcOffset already holds the daylight saving hour.
             int hoursOffset = timeSpan.Hours;
-            // One hour is added during daylight saving time, on top of GetUtcOffset.
-            if (value.IsDaylightSavingTime())
-            {
-               hoursOffset++;
-            }
 
             return year + month + day + hour + minute + second + timeZoneSign + Math.Abs(hoursOffset).ToString("00") + "'" + Math.Abs(timeSpan.Minutes).ToString("00") + "'";
          }
@@ -1268,8 +1268,8 @@ namespace taldario.Images2PDF
          if (CheckStopSaving())
          { binaryWriter.Close(); return 0;}
 
-         // Counts only the objects that were written. The trailer's /Size is this count plus one,
-         // for the free entry 0.
+         // Counts every object, written or not, as the xref lists each one. The trailer's /Size is
+         // this count plus one, for the free entry 0.
          int numberOfFilePointers = 0;
          foreach (DictionaryObject dictionaryObject in this.dictionary)
          {
@@ -1277,8 +1277,8 @@ namespace taldario.Images2PDF
             {
                SendStatus(currentStep++, totalSteps, String.Format(Messages.Write, dictionaryObject.ToString(), dictionaryObject.ID));
                dictionaryObject.Write(binaryWriter);
-               numberOfFilePointers++;
             }
+            numberOfFilePointers++;
             // Cancellation is checked after every object, whether or not it was written. The
             // writer is closed first so the file handle is released.
             if (CheckStopSaving())

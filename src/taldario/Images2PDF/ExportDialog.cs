@@ -209,20 +209,14 @@ namespace taldario.Images2PDF
                     bool exists = false;
 
                     // The list collects entries whose file sizes are summed into imagesFileSize. A
-                    // file whose name is not yet listed, compared ignoring case, is always added.
+                    // file whose name is not yet listed, compared ignoring case, is added; another
+                    // frame or page of a listed file is not.
                     ImageDataObject ido = new ImageDataObject(currentFilename.ToLower(),images[i].fileSize,images[i].frameIndex);
                     foreach (ImageDataObject i1 in list)
                         if (i1.fileName.Equals(currentFilename, StringComparison.CurrentCultureIgnoreCase))
                         {
                             exists = true;
-                            foreach (ImageDataObject i2 in list)
-                                if (i2.frameIndex.Equals(images[i].frameIndex))
-                                {
-                                    added = true;
-                                    break;
-                                }
-                            if (added)
-                                break;
+                            break;
                         }
 
                     if (!exists) added = true;

@@ -20,9 +20,8 @@ namespace taldario.Images2PDF
         }
 
         /// <summary>
-        /// SetExportSettings must run first, because this reads the stored quality and size values
-        /// and throws if no settings object is held. A null translator returns early and keeps the
-        /// previous translator and texts.
+        /// The quality and size labels are rebuilt from the sliders' current positions. A null
+        /// translator returns early and keeps the previous translator and texts.
         /// </summary>
         public void Translate(Translator translator)
         {
@@ -33,8 +32,8 @@ namespace taldario.Images2PDF
             // The generic pass resets control texts. The two labels that embed a slider value are
             // rebuilt right after it so they show a number again.
             translator.Translate(this);
-            SetJPEGQualityFactor(images2PDFSettingsData.ExportSettings.PDFSettings.jpegQualityFactor);
-            SetImageSizeFactor(images2PDFSettingsData.ExportSettings.PDFSettings.reduceImageSizePercentage);
+            SetJPEGQualityFactor(trbJPEGQualityFactor.Value);
+            SetImageSizeFactor(trbImageSize.Value);
             // Items are replaced by position, so the order here must stay the same as the designer
             // list and the index mapping in GetSelectedPageLayout and SetPageLayout.
             cbPageLayout.Items[0] = translator.GetTranslation("taldario.Images2PDF.ExportSettingsControl.Text", "cbPageLayout.SinglePage");

@@ -13,6 +13,7 @@ namespace taldario.Images2PDF
         /// </summary>
         private Images2PDFSettingsData images2PDFSettingsData;
         private Translator translator = null;
+        private ToolTip toolTip1 = new ToolTip();
 
         public ImportSettingsControl()
         {
@@ -60,7 +61,6 @@ namespace taldario.Images2PDF
 
             // The tooltip shows the colour in HTML form, e.g. Color.FromArgb(255, 128, 0) gives
             // #FF8000.
-            ToolTip toolTip1 = new ToolTip();
             toolTip1.SetToolTip(this.btnBackgroundColor, ColorTranslator.ToHtml(images2PDFSettingsData.ImportSettings.ImageSettings.backgroundColor));
 
             this.borderControl.SetSettingsData(this.images2PDFSettingsData);
@@ -351,12 +351,12 @@ namespace taldario.Images2PDF
                 // Refreshes the panel and replaces the field with a new clone holding the colour.
                 SetImportSettings(images2PDFSettingsData);
 
-                ToolTip toolTip1 = new ToolTip();
                 toolTip1.SetToolTip(this.btnBackgroundColor, ColorTranslator.ToHtml(color));
 
                 btnBackgroundColor.BackColor = color;
                 this.borderControl.SetBackgroundColor(color);
             }
+            colorDlg.Dispose();
         }
     }
 }
