@@ -380,8 +380,8 @@ namespace taldario.Images2PDF
          {
             // Follows the version line with a comment line of high-byte characters, encoded
             // through code page 437.
-            byte[] customEncoding = new byte[5] {37, 145, 132, 147, 192};
-            this.content = System.Text.Encoding.GetEncoding (437).GetBytes("%PDF-1." + pdfVersion + separator + System.Text.Encoding.GetEncoding(437).GetString(customEncoding) + separator);
+            byte[] binaryComment = new byte[5] {37, 145, 132, 147, 192};
+            this.content = System.Text.Encoding.GetEncoding (437).GetBytes("%PDF-1." + pdfVersion + separator + System.Text.Encoding.GetEncoding(437).GetString(binaryComment) + separator);
          }
 
          #region public methods----------------------------------------------
@@ -450,15 +450,15 @@ namespace taldario.Images2PDF
          #region protected methods-------------------------------------------
          protected override void BuildContent()
          {
-            string str1 = Tools.FormatNumber(Tools.MillimetersToPoints(defaultPageWidthInMillimeters), precision);
-            string str2 = Tools.FormatNumber(Tools.MillimetersToPoints(defaultPageHeightInMillimeters), precision);
+            string defaultWidth = Tools.FormatNumber(Tools.MillimetersToPoints(defaultPageWidthInMillimeters), precision);
+            string defaultHeight = Tools.FormatNumber(Tools.MillimetersToPoints(defaultPageHeightInMillimeters), precision);
 
             string str = "/Type/Pages/Count " + pages.Count;
             if (pages.Count > 0)
             {
                str = str + "/Kids[" + Kids + "]";
             }
-            str += "/MediaBox[0 0 " + str1 + " " + str2 + "]";
+            str += "/MediaBox[0 0 " + defaultWidth + " " + defaultHeight + "]";
             content = System.Text.Encoding.Default.GetBytes(str);
          }
          #endregion
@@ -551,8 +551,8 @@ namespace taldario.Images2PDF
             {
                if (item is PageImageLink)
                {
-                  PageImageLink PageImageLink = (PageImageLink) item;
-                  str += "/Im" + PageImageLink.ImageID + " " + PageImageLink.ImageID + " 0 R";
+                  PageImageLink pageImageLink = (PageImageLink) item;
+                  str += "/Im" + pageImageLink.ImageID + " " + pageImageLink.ImageID + " 0 R";
                }
             }
 
@@ -604,7 +604,7 @@ namespace taldario.Images2PDF
                      // Long cut lines run the full image edge plus 15 mm past each end. They are
                      // drawn along the image edges: a 100 mm wide image gets 130 mm horizontal
                      // lines.
-                     double cutLineLength = 15.0F;
+                     double cutLineLength = 15.0;
 
                      double xPosFrom = Tools.MillimetersToPoints(pageImageLink.xPos - cutLineLength); 
                      double xPosTo = Tools.MillimetersToPoints(pageImageLink.xPos + pageImageLink.width + cutLineLength);
@@ -623,8 +623,8 @@ namespace taldario.Images2PDF
                   {
                      // Short marks start 5 mm outside each corner and reach 20 mm out, so each
                      // mark is 15 mm long and leaves a 5 mm gap at the image.
-                     double cutLineLength = 20.0F;
-                     double cutLineDistanceToImage = 5.0F;
+                     double cutLineLength = 20.0;
+                     double cutLineDistanceToImage = 5.0;
 
                      double xPosFrom1 = Tools.MillimetersToPoints(pageImageLink.xPos - cutLineLength); 
                      double xPosFrom2 = Tools.MillimetersToPoints(pageImageLink.xPos - cutLineDistanceToImage);
@@ -740,9 +740,9 @@ namespace taldario.Images2PDF
                System.Drawing.Imaging.EncoderParameters encoderParameters = new System.Drawing.Imaging.EncoderParameters(1);
                encoderParameters.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, JPEGQualityfactor);
                
-               System.Drawing.Imaging.ImageCodecInfo ImageCodecInfo = Tools.GetEncoderInfo("image/jpeg");
+               System.Drawing.Imaging.ImageCodecInfo imageCodecInfo = Tools.GetEncoderInfo("image/jpeg");
                
-               image.Save(encodedStream, ImageCodecInfo, encoderParameters);
+               image.Save(encodedStream, imageCodecInfo, encoderParameters);
                // The JPEG encoder writes three colour components, whatever the source's pixel
                // format.
                this.pixelFormat = System.Drawing.Imaging.PixelFormat.Format24bppRgb;
@@ -827,10 +827,8 @@ namespace taldario.Images2PDF
                colorSpace = "/DeviceRGB";
             }
 
-            {
-               string str = "/Length " + this.streamLength + "/Type/XObject/Subtype/Image/Width " + this.Width + "/Height " + this.Height + "/ColorSpace" + colorSpace + "/BitsPerComponent 8/Filter" + filterStr; 
-               this.content = System.Text.Encoding.Default.GetBytes(str);
-            }
+            string str = "/Length " + this.streamLength + "/Type/XObject/Subtype/Image/Width " + this.Width + "/Height " + this.Height + "/ColorSpace" + colorSpace + "/BitsPerComponent 8/Filter" + filterStr; 
+            this.content = System.Text.Encoding.Default.GetBytes(str);
          }
          #endregion
 
@@ -1009,9 +1007,7 @@ namespace taldario.Images2PDF
             AddInfoString("CreationDate", "D:" + GetDateStr(actual), ref infoStr);
             AddInfoString("ModDate", "D:" + GetDateStr(actual), ref infoStr);
 
-            string str = infoStr;
-
-            content = System.Text.Encoding.Default.GetBytes(str);
+            content = System.Text.Encoding.Default.GetBytes(infoStr);
          }
          #endregion
 
@@ -1316,8 +1312,8 @@ namespace taldario.Images2PDF
          { binaryWriter.Close(); return 0; }
 
          SendStatus(currentStep++, totalSteps, Messages.WriteEOF);
-         EOF EOF = new EOF();
-         EOF.Write(binaryWriter);
+         EOF eof = new EOF();
+         eof.Write(binaryWriter);
 
          binaryWriter.Close();
 
