@@ -125,7 +125,7 @@ namespace taldario.Images2PDF
             Int32 pos = 0;
             // Negative steps or a MaxSteps of zero or less show 0; step 3 of 12 gives 25.
             if (e.CurrentStep >= 0 && e.MaxSteps > 0)
-                pos = (Int32)((((Double)e.CurrentStep / (Double)e.MaxSteps)) * 100);
+                pos = (Int32)((((Double)e.CurrentStep / e.MaxSteps)) * 100);
             
             tspbStatus.Value = pos;
             tsslStatus.Text = e.Description;
@@ -205,7 +205,6 @@ namespace taldario.Images2PDF
 
                     currentFilename = images[i].fileName;
 
-                    bool added = false;
                     bool exists = false;
 
                     // The list collects entries whose file sizes are summed into imagesFileSize. A
@@ -219,12 +218,11 @@ namespace taldario.Images2PDF
                             break;
                         }
 
-                    if (!exists) added = true;
-                    if (added) list.Add(ido);
+                    if (!exists) list.Add(ido);
 
                     // Progress is reported before the image is processed: image 3 of 10 (i = 2)
                     // shows 20, and the last image shows 90, not 100.
-                    Int32 pos = (int)(((Double)i / (Double)images.Count) * 100);
+                    Int32 pos = (int)(((Double)i / images.Count) * 100);
                     
                     bgwCreatePDF.ReportProgress(pos, translator.GetFormattedTranslation("taldario.Images2PDF.ExportDialog.Text", "AddImage", Path.GetFileName(currentFilename)));
 
@@ -245,8 +243,8 @@ namespace taldario.Images2PDF
                         // Pixels divided by dots per inch give inches, and inches times 25.4 give
                         // millimetres. For example, 2480 px at 300 dpi is about 8.27 in, or 210
                         // mm.
-                        imgWidthMM = (((Double)imageWidthPx / (Double)img.HorizontalResolution) * 2.54 * 10);
-                        imgHeightMM = (((Double)imageHeightPx / (Double)img.VerticalResolution) * 2.54 * 10);
+                        imgWidthMM = (((Double)imageWidthPx / img.HorizontalResolution) * 2.54 * 10);
+                        imgHeightMM = (((Double)imageHeightPx / img.VerticalResolution) * 2.54 * 10);
 
                         if (ep.ReducedResolution != 100)
                         {
@@ -254,10 +252,10 @@ namespace taldario.Images2PDF
                             // The percentage scales each side: 50 percent of 4000 x 3000 px asks
                             // for 2000 x 1500 px. ResizeImage reports the size it actually
                             // produced.
-                            int newWidth = (int)((((float)ep.ReducedResolution) / 100d) * img.Width);
-                            int newHeigth = (int)((((float)ep.ReducedResolution) / 100d) * img.Height);
+                            int newWidth = (int)((ep.ReducedResolution / 100d) * img.Width);
+                            int newHeight = (int)((ep.ReducedResolution / 100d) * img.Height);
 
-                            Size newSize = new Size(newWidth, newHeigth);
+                            Size newSize = new Size(newWidth, newHeight);
 
                             Size resultingSize;
 
@@ -293,7 +291,7 @@ namespace taldario.Images2PDF
                             page = new Document.Page(imgHeightMM, imgWidthMM, images[i].backgroundColor);
                     }
                     else
-                        page = new Document.Page((double)Paper.Width(images[i].paperSize, images[i].paperOrientation), (double)Paper.Height(images[i].paperSize, images[i].paperOrientation),images[i].backgroundColor);
+                        page = new Document.Page(Paper.Width(images[i].paperSize, images[i].paperOrientation), Paper.Height(images[i].paperSize, images[i].paperOrientation),images[i].backgroundColor);
 
                     int pagePDFID = document.AddPDFObject(page);
 
@@ -392,31 +390,31 @@ namespace taldario.Images2PDF
                 translator.Translate(this);
                 exportSettingsControl.Translate(translator);
 
-                const string s = "taldario.Images2PDF.Pdf.Text";
+                const string section = "taldario.Images2PDF.Pdf.Text";
 
-                Document.Messages.Cancelled = translator.GetFormattedTranslation(s, "Cancelled");
-                Document.Messages.CatalogObject = translator.GetFormattedTranslation(s, "CatalogObject");
-                Document.Messages.ContentStreamObject = translator.GetFormattedTranslation(s, "ContentStreamObject");
-                Document.Messages.DictionaryObject = translator.GetFormattedTranslation(s, "DictionaryObject");
-                Document.Messages.EOF = translator.GetFormattedTranslation(s, "EOF");
-                Document.Messages.FileObject = translator.GetFormattedTranslation(s, "FileObject");
-                Document.Messages.ImageObject = translator.GetFormattedTranslation(s, "ImageObject");
-                Document.Messages.InfoObject = translator.GetFormattedTranslation(s, "InfoObject");
-                Document.Messages.Initialization = translator.GetFormattedTranslation(s, "Initialization");
-                Document.Messages.PageContentLink = translator.GetFormattedTranslation(s, "PageContentLink");
-                Document.Messages.PageImageLink = translator.GetFormattedTranslation(s, "PageImageLink");
-                Document.Messages.PageObject = translator.GetFormattedTranslation(s, "PageObject");
-                Document.Messages.PagesObject = translator.GetFormattedTranslation(s, "PagesObject");
-                Document.Messages.Ready = translator.GetFormattedTranslation(s, "Ready");
-                Document.Messages.StartXref = translator.GetFormattedTranslation(s, "StartXref");
-                Document.Messages.Trailer = translator.GetFormattedTranslation(s, "Trailer");
-                Document.Messages.Write = translator.GetTranslation(s, "Write");
-                Document.Messages.WriteEOF = translator.GetFormattedTranslation(s, "WriteEOF");
-                Document.Messages.WriteHeader = translator.GetFormattedTranslation(s, "WriteHeader");
-                Document.Messages.WriteStartXref = translator.GetFormattedTranslation(s, "WriteStartXref");
-                Document.Messages.WriteTrailer = translator.GetFormattedTranslation(s, "WriteTrailer");
-                Document.Messages.WriteXrefTable = translator.GetFormattedTranslation(s, "WriteXrefTable");
-                Document.Messages.XrefTable = translator.GetFormattedTranslation(s, "XrefTable");
+                Document.Messages.Cancelled = translator.GetFormattedTranslation(section, "Cancelled");
+                Document.Messages.CatalogObject = translator.GetFormattedTranslation(section, "CatalogObject");
+                Document.Messages.ContentStreamObject = translator.GetFormattedTranslation(section, "ContentStreamObject");
+                Document.Messages.DictionaryObject = translator.GetFormattedTranslation(section, "DictionaryObject");
+                Document.Messages.EOF = translator.GetFormattedTranslation(section, "EOF");
+                Document.Messages.FileObject = translator.GetFormattedTranslation(section, "FileObject");
+                Document.Messages.ImageObject = translator.GetFormattedTranslation(section, "ImageObject");
+                Document.Messages.InfoObject = translator.GetFormattedTranslation(section, "InfoObject");
+                Document.Messages.Initialization = translator.GetFormattedTranslation(section, "Initialization");
+                Document.Messages.PageContentLink = translator.GetFormattedTranslation(section, "PageContentLink");
+                Document.Messages.PageImageLink = translator.GetFormattedTranslation(section, "PageImageLink");
+                Document.Messages.PageObject = translator.GetFormattedTranslation(section, "PageObject");
+                Document.Messages.PagesObject = translator.GetFormattedTranslation(section, "PagesObject");
+                Document.Messages.Ready = translator.GetFormattedTranslation(section, "Ready");
+                Document.Messages.StartXref = translator.GetFormattedTranslation(section, "StartXref");
+                Document.Messages.Trailer = translator.GetFormattedTranslation(section, "Trailer");
+                Document.Messages.Write = translator.GetTranslation(section, "Write");
+                Document.Messages.WriteEOF = translator.GetFormattedTranslation(section, "WriteEOF");
+                Document.Messages.WriteHeader = translator.GetFormattedTranslation(section, "WriteHeader");
+                Document.Messages.WriteStartXref = translator.GetFormattedTranslation(section, "WriteStartXref");
+                Document.Messages.WriteTrailer = translator.GetFormattedTranslation(section, "WriteTrailer");
+                Document.Messages.WriteXrefTable = translator.GetFormattedTranslation(section, "WriteXrefTable");
+                Document.Messages.XrefTable = translator.GetFormattedTranslation(section, "XrefTable");
             }
         }
 
@@ -428,7 +426,7 @@ namespace taldario.Images2PDF
         {
             Int32 pos;
             if (e.MaxSteps > 0)
-                pos = (Int32)((((Double)e.CurrentStep / (Double)e.MaxSteps)) * 100);
+                pos = (Int32)((((Double)e.CurrentStep / e.MaxSteps)) * 100);
             else
                 pos = 0;
 
