@@ -24,7 +24,7 @@ namespace taldario.Images2PDF
             // Scales to fit while keeping the aspect ratio. Example: a 210x297 page with 30
             // borders leaves 150x237. A 200x100 picture has ratio 2, which is more than 0.63, so
             // it becomes 150x75 at left 30 and top 30+(237-75)/2=111.
-            double imageFormatRatio = (double)internalWidth / (double)internalHeight;
+            double imageFormatRatio = internalWidth / internalHeight;
             double windowFormatRatio = externalWidth / externalHeight;
 
             if (imageFormatRatio > windowFormatRatio)

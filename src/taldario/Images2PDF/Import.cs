@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 using taldario.DataStorage.Storage;
@@ -39,9 +38,7 @@ namespace taldario.Images2PDF
             IStorage storage = new XmlStorage();
 
             images2PDFSettings = new Images2PDFSettings(storage);
-            Boolean ret = images2PDFSettings.LoadData(fileName);
-
-            return ret;
+            return images2PDFSettings.LoadData(fileName);
         }
         #endregion
 
@@ -60,7 +57,7 @@ namespace taldario.Images2PDF
                 Images2PDFListHeader images2PDFListHeader = images2PDFList.LoadHeader(fileName);
                 int versionMajor = images2PDFListHeader.images2PDFListVersion.Major;
                 // Major version 0 is rejected outright, before comparing with the expected major.
-                if (versionMajor.ToString(CultureInfo.InvariantCulture) == "0")
+                if (versionMajor == 0)
                 {
                     // A step of -2 with a maximum of 0 marks the message as an error rather than
                     // progress.
@@ -93,11 +90,7 @@ namespace taldario.Images2PDF
                         if (image.framesCount == 0 || image.height == 0 || image.width == 0)
                         {
                             // get image properties from image
-                            int i_width, i_height, i_frames;
-                            Tools.GetImageProperties(image.fileName, out i_width, out i_height, out i_frames);
-                            image.framesCount = i_frames;
-                            image.width = i_width;
-                            image.height = i_height;
+                            Tools.GetImageProperties(image.fileName, out image.width, out image.height, out image.framesCount);
                         }
                     }
                     else

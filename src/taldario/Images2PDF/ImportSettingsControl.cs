@@ -70,10 +70,10 @@ namespace taldario.Images2PDF
         {
             // Only the two border fields come from the border control. Every other setting comes
             // from this control's own copy.
-            Images2PDFSettingsData images2PDFSettingsData2 = this.borderControl.GetSettings();
+            Images2PDFSettingsData borderControlSettings = this.borderControl.GetSettings();
 
-            images2PDFSettingsData.ImportSettings.ImageSettings.useBorders = images2PDFSettingsData2.ImportSettings.ImageSettings.useBorders;
-            images2PDFSettingsData.ImportSettings.ImageSettings.Borders = images2PDFSettingsData2.ImportSettings.ImageSettings.Borders;
+            images2PDFSettingsData.ImportSettings.ImageSettings.useBorders = borderControlSettings.ImportSettings.ImageSettings.useBorders;
+            images2PDFSettingsData.ImportSettings.ImageSettings.Borders = borderControlSettings.ImportSettings.ImageSettings.Borders;
 
             return images2PDFSettingsData;
         }
@@ -346,7 +346,7 @@ namespace taldario.Images2PDF
             {
                 // Rebuilt from R, G and B only, so alpha is 255. A picked colour with alpha 128 is
                 // stored opaque.
-                Color color = Color.FromArgb((int) colorDlg.Color.R, (int) colorDlg.Color.G, (int) colorDlg.Color.B);
+                Color color = Color.FromArgb(colorDlg.Color.R, colorDlg.Color.G, colorDlg.Color.B);
                 images2PDFSettingsData.ImportSettings.ImageSettings.backgroundColor = color;
                 // Refreshes the panel and replaces the field with a new clone holding the colour.
                 SetImportSettings(images2PDFSettingsData);

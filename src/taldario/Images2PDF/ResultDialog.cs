@@ -29,13 +29,11 @@ namespace taldario.Images2PDF
             lblImagesFileSizeValue.Text = translator.GetFormattedTranslation("taldario.Images2PDF.ResultDialog.Text", "lblImagesFileSizeValue", imagesFileSize);
 		    lblPDFFileSizeValue.Text = translator.GetFormattedTranslation("taldario.Images2PDF.ResultDialog.Text", "lblPDFFileSizeValue", pdfFileSize);
     
-            double dTemp;
 		    // With no image bytes the rate shows "-" instead of a division result. Example: 300
 		    // PDF bytes over 1000 image bytes shows "30.00%".
 		    if (imagesFileSize != 0)
 		    {
-			    dTemp = (double)pdfFileSize / (double)imagesFileSize;
-                lblCompressRateValue.Text = String.Format("{0:0.00%}", dTemp); 
+                lblCompressRateValue.Text = String.Format("{0:0.00%}", (double)pdfFileSize / imagesFileSize); 
 		    }
 		    else
 		    {
@@ -44,13 +42,11 @@ namespace taldario.Images2PDF
 
             // Dauer 
             String sValue="";
-	        int nVal;
 	        // Days appear only when nonzero: 1 day 2:03:04 shows "1.02:03:04", and anything under
 	        // a day shows "02:03:04". Milliseconds are dropped.
 	        if (tsDuration.Days > 0)
 	        {
-		        nVal = tsDuration.Days;
-		        sValue = nVal + ".";
+		        sValue = tsDuration.Days + ".";
 	        }
 
             lblRequiredTimeValue.Text = sValue + tsDuration.Hours.ToString("00") +
